@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace FrontDesk.Client.ReceptionApp.Views
+{
+    public partial class BrowserWindow : Window
+    {
+        public BrowserWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
