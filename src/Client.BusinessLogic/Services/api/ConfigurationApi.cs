@@ -1,0 +1,6 @@
+namespace FrontDesk.Client.BusinessLogic.Services.api
+{
+    public class ConfigurationApi
+    {
+    }
+}
