@@ -65,7 +65,7 @@ namespace NAppUpdate.Framework
                 Directory.CreateDirectory(_tempFolder);
                 foreach (var update in _updates)
                 {
-                    UpdateSource.GetData(update.Key, Path.Combine(_tempFolder, FileName(update.Key)));
+                    UpdateSource.GetData(update.Key, Path.Combine(_tempFolder, Path.GetFileName(update.Key)));
                 }
 
                 State = UpdateProcessState.Prepared;
@@ -86,14 +86,14 @@ namespace NAppUpdate.Framework
                 string programFolder = Path.GetDirectoryName(ProgramPath);
                 foreach (var update in _updates)
                 {
-                    string target = Path.Combine(programFolder, FileName(update.Key));
+                    string target = Path.Combine(programFolder, Path.GetFileName(update.Key));
                     if (File.Exists(target))
                     {
                         File.Delete(target + ".old");
                         File.Move(target, target + ".old");
                     }
 
-                    File.Copy(Path.Combine(_tempFolder, FileName(update.Key)), target);
+                    File.Copy(Path.Combine(_tempFolder, Path.GetFileName(update.Key)), target);
                 }
 
                 State = UpdateProcessState.Applied;
@@ -114,7 +114,5 @@ namespace NAppUpdate.Framework
                 Directory.Delete(_tempFolder, true);
             }
         }
-
-        private static string FileName(string url) => Path.GetFileName(url);
     }
 }
