@@ -31,17 +31,33 @@ namespace FrontDesk.Client.ReceptionApp
             if (l_oManager.State == UpdateManager.UpdateProcessState.NotChecked)
             {                
                 MessageBoxResult fms = MessageBox.Show("FirstMesssageBox", "Confirmation", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                if (fms != MessageBoxResult.Yes)
+                {
+                    return;
+                }
 
-                l_oManager.CheckForUpdates();
+                try
+                {
+                    l_oManager.CheckForUpdates();
+                }
+                catch
+                {
+                    MessageBox.Show("An error occurred while trying to check for software updates");
+                }
+
                 if (l_oManager.UpdatesAvailable > 0)
                 {
                     MessageBoxResult result = MessageBox.Show("Do you want to close this window?", "Confirmation", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                    if (result != MessageBoxResult.Yes)
+                    {
+                        return;
+                    }
+
                     l_oManager.BeginPrepareUpdates((asyncResult) =>
                     {
-                        ((NAppUpdate.Framework.Common.UpdateProcessAsyncResult)asyncResult).EndInvoke();
-
                         try
                         {
+                            ((NAppUpdate.Framework.Common.UpdateProcessAsyncResult)asyncResult).EndInvoke();
                             l_oManager.ApplyUpdates(true);
                         }
                         catch
